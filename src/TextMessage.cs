@@ -42,11 +42,12 @@ namespace NORTAVEL.Renoir
 			int nIndex = nOffset;
 			int count = 0;
 			// The increment also consumes the zero byte, so nOffset ends one past it. For example,
-			// "Hi\0" at offset 5 gives count 2 and nOffset 8. A buffer that ends before a zero or
-			// 80 characters throws IndexOutOfRangeException.
-			while (rawData[nOffset++] != 0 && count < 80)
+			// "Hi\0" at offset 5 gives count 2 and nOffset 8. Text past 80 characters is skipped up to
+			// the zero. A buffer that ends before a zero throws IndexOutOfRangeException.
+			while (rawData[nOffset++] != 0)
 			{
-				count++;
+				if (count < 80)
+					count++;
 			}
 			txtMsg.strMsg = RenoirCons.defaultEncoder.GetString(rawData, nIndex, count);
 		

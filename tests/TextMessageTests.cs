@@ -45,10 +45,11 @@ namespace NORTAVEL.Renoir.Tests
 			int nOffset = 0;
 			Assert.Equal("", TextMessage.Parse(new byte[] { 0 }, ref nOffset).strMsg);
 			Assert.Equal(1, nOffset);
-			// A field longer than 80 characters
+			// A field longer than 80 characters is cut, and skipped up to its zero
 			nOffset = 0;
 			byte[] rawData = Encoding.ASCII.GetBytes(new string('a', 90) + "\0");
 			Assert.Equal(new string('a', 80), TextMessage.Parse(rawData, ref nOffset).strMsg);
+			Assert.Equal(91, nOffset);
 			// A buffer that ends before any zero
 			nOffset = 0;
 			Assert.Throws<IndexOutOfRangeException>(() => TextMessage.Parse(new byte[] { 65, 66 }, ref nOffset));
