@@ -60,12 +60,12 @@ namespace NORTAVEL.Renoir
 		/// <returns>byte[]</returns>
 		public static byte[] DeParse(TextMessage msg)
 		{
-			ArrayList emptiness = new ArrayList();
-			emptiness.AddRange(RenoirCons.defaultEncoder.GetBytes(msg.strMsg));
+			ArrayList msgBytes = new ArrayList();
+			msgBytes.AddRange(RenoirCons.defaultEncoder.GetBytes(msg.strMsg));
 			// The byte cast is needed because a boxed int would make ToArray(typeof(byte)) throw.
 			// The zero is the terminator Parse stops at.
-			emptiness.Add((byte)0);
-			return (byte[])emptiness.ToArray((typeof(byte)));
+			msgBytes.Add((byte)0);
+			return (byte[])msgBytes.ToArray((typeof(byte)));
 		}
 	}
 }
