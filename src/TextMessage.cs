@@ -65,7 +65,7 @@ namespace NORTAVEL.Renoir
 			// The byte cast is needed because a boxed int would make ToArray(typeof(byte)) throw.
 			// The zero is the terminator Parse stops at.
 			msgBytes.Add((byte)0);
-			return (byte[])msgBytes.ToArray((typeof(byte)));
+			return (byte[])msgBytes.ToArray(typeof(byte));
 		}
 	}
 }
